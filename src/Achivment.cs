@@ -191,7 +191,7 @@ public class Achivment : MonoBehaviour {
 				if(VerificaRecordPLS >= 1 && VerificaRecord < 1)
 				{
 					VerificaRecord = 1;
-					DoTheAchievement("VerificaRecord", VerificaRecord,"Baby Steps",Burro,"Baby Steps");
+					DoTheAchievement("VerificaRecord", VerificaRecord,"Baby Steps",Burro,"Baby_Steps");
 				}
 				else if(VerificaRecordPLS >= 5 && VerificaRecord < 2)
 				{
@@ -255,7 +255,7 @@ public class Achivment : MonoBehaviour {
 				else if(PlayerPrefs.GetInt ("VerificaPassaMainMenu") == 1
 				       && PlayerPrefs.GetInt ("VerificaPassaGameOver") == 1
 				       && PlayerPrefs.GetInt ("VerificaPassaCredits") == 1
-				       && PlayerPrefs.GetInt ("VerificaPassaCredits") == 1
+				       && PlayerPrefs.GetInt ("VerificaPassaTrofeus") == 1
 				       && PlayerPrefs.GetInt ("VerificaPassaLeaderBoard") == 1
 				       && PlayerPrefs.GetInt ("VerificaWatchSheep") < 0.9f)
 				{

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -50,5 +51,60 @@ public static class Start
     {
         SpriteRenderer r = game.Find(name).GetComponent<SpriteRenderer>();
         return r.enabled ? r.sprite?.name : null;
+    }
+}
+
+public static class Screenshot
+{
+    /// <summary>The clip that the scene's music plays, or null when it is silent.</summary>
+    public static string Music(this Game game)
+    {
+        AudioSource music = game.Find("HUDManager").GetComponent<AudioSource>();
+        return music.isPlaying ? music.clip.name : null;
+    }
+
+    public static float Y(this Game game, string name) { return game.Find(name).transform.position.y; }
+
+    public static bool Tappable(this Game game, string name) { return game.Find(name).GetComponent<Collider2D>().enabled; }
+
+    /// <summary>Opens the options column and waits for it to settle.</summary>
+    public static void Options(this Game game)
+    {
+        game.Tap("Option");
+        game.Wait(0.5f);
+    }
+}
+
+public static class Road
+{
+    /// <summary>A run in the play scene, past the tutorial; with clear, the cars set out before play are gone.</summary>
+    public static Game Run(bool clear = true)
+    {
+        Game game = Start.MainMenu();
+        PlayerPrefs.SetInt("Tutorial", 1);
+        game.Tap("Play");
+        if (clear) foreach (GameObject car in Cars()) Object.Destroy(car);
+        game.Frame();
+        return game;
+    }
+
+    public static GameObject[] Cars() { return Engine.Live().Where(o => o.name.StartsWith("CarType")).ToArray(); }
+
+    public static Vector3 Sheep(this Game game) { return game.Find("Player").transform.position; }
+
+    /// <summary>A tap on the road, then the time a hop takes to land.</summary>
+    public static void Hop(this Game game)
+    {
+        game.Tap("TapArea");
+        game.Wait(0.25f);
+    }
+
+    public static CarManagerScript Manager() { return Object.FindObjectOfType<CarManagerScript>(); }
+
+    /// <summary>Puts a car made from the prefab on the sheep, then runs the frame that it hits in.</summary>
+    public static void CarOnSheep(this Game game, Transform prefab)
+    {
+        Object.Instantiate(prefab, game.Sheep(), Quaternion.identity);
+        game.Frame();
     }
 }
