@@ -30,9 +30,7 @@ public class MenuTests
     [Fact]
     public void AStartAfterTheTutorialWasFinishedGrantsComeback()
     {
-        string prefs = Path.GetTempFileName();
-        File.WriteAllText(prefs, "int\tTutorial\t1\n");
-        Game game = Start.Program(prefs);
+        Game game = Start.Program(Start.Saved("int Tutorial 1"));
         game.Wait(1);
         Assert.Equal("welvobex", Application.loadedLevelName);
         Assert.Equal("Comeback", game.Text("Descreve"));

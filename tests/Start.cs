@@ -29,10 +29,24 @@ public static class Start
         return new Game(prefsFile);
     }
 
-    /// <summary>A start that has played the intro and shows the main menu.</summary>
-    public static Game MainMenu()
+    /// <summary>A prefs file as a former start left it, from lines of "type name value".</summary>
+    public static string Saved(params string[] prefs)
     {
-        Game game = Program();
+        string path = Path.GetTempFileName();
+        File.WriteAllLines(path, prefs.Select(p => p.Replace(' ', '\t')));
+        return path;
+    }
+
+    /// <summary>The achievements unlocked online, new or again, since the last call.</summary>
+    public static string[] Unlocked()
+    {
+        return Printed().Where(l => l.Contains("unlocked online: ")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToArray();
+    }
+
+    /// <summary>A start that has played the intro and shows the main menu.</summary>
+    public static Game MainMenu(string prefsFile = null)
+    {
+        Game game = Program(prefsFile);
         game.Wait(3.1f);
         return game;
     }
@@ -78,9 +92,10 @@ public static class Screenshot
 public static class Road
 {
     /// <summary>A run in the play scene, past the tutorial; with clear, the cars set out before play are gone.</summary>
-    public static Game Run(bool clear = true)
+    public static Game Run(bool clear = true) { return Run(Start.MainMenu(), clear); }
+
+    public static Game Run(Game game, bool clear = true)
     {
-        Game game = Start.MainMenu();
         PlayerPrefs.SetInt("Tutorial", 1);
         game.Tap("Play");
         if (clear) foreach (GameObject car in Cars()) Object.Destroy(car);
