@@ -145,7 +145,7 @@ public static class Scenes
         GameObject wall = Thing("Wall", 0, 1, 0);
         MoveAchivments script = Assets(wall.AddComponent<MoveAchivments>());
         int k = 0;
-        foreach (FieldInfo field in typeof(MoveAchivments).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(SpriteRenderer) || f.FieldType == typeof(TextMesh)))
+        foreach (FieldInfo field in typeof(MoveAchivments).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(SpriteRenderer) || f.FieldType == typeof(TextMesh)).OrderBy(f => f.FieldType != typeof(TextMesh)))
         {
             GameObject part = Thing(field.Name, -7.5f + k % 10 * 1.6f, 1 - k / 10 * 1.2f, 0, wall.transform);
             field.SetValue(script, field.FieldType == typeof(TextMesh) ? (Component)part.AddComponent<TextMesh>() : part.AddComponent<SpriteRenderer>());

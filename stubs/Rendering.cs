@@ -43,10 +43,9 @@ namespace UnityEngine
         public static int height { get; set; } = 720;
     }
 
-    /// <summary>An orthographic camera, orthographicSize world units from its centre to the top edge.</summary>
+    /// <summary>An orthographic camera, 5 world units from its centre to the top edge.</summary>
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
 
         /// <summary>The active camera tagged "MainCamera".</summary>
         public static Camera main
@@ -54,7 +53,7 @@ namespace UnityEngine
             get { return Engine.Live().Where(o => o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
         }
 
-        float UnitsPerPixel { get { return orthographicSize * 2 / Screen.height; } }
+        float UnitsPerPixel { get { return 10f / Screen.height; } }
 
         /// <summary>z of the point is its distance in front of the camera.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 p)

@@ -102,9 +102,7 @@ public class MenuTests
     [Fact]
     public void SignedOutTheOptionsColumnOffersTheSignInButton()
     {
-        Game game = Start.Program();
-        GooglePlayConnection.Offline = true;
-        game.Wait(3.1f);
+        Game game = Start.MainMenu(offline: true);
         game.Options();
         Assert.True(game.Tappable("Login"));
         Assert.Equal("Login", game.Sprite("Login"));

@@ -43,10 +43,11 @@ public static class Start
         return Printed().Where(l => l.Contains("unlocked online: ")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToArray();
     }
 
-    /// <summary>A start that has played the intro and shows the main menu.</summary>
-    public static Game MainMenu(string prefsFile = null)
+    /// <summary>A start that has played the intro and shows the main menu; offline, sign-in fails.</summary>
+    public static Game MainMenu(string prefsFile = null, bool offline = false)
     {
         Game game = Program(prefsFile);
+        GooglePlayConnection.Offline = offline;
         game.Wait(3.1f);
         return game;
     }
