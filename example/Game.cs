@@ -102,9 +102,10 @@ public class Game
         {
             string name = verb == "tap" ? rest : string.Join(" ", words.Skip(1).SkipLast(1));
             bool moved = float.TryParse(words.Last(), NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-            if (Find(name) == null) Engine.Print("no object named " + name);
+            if (verb == "drag" && (!moved || words.Length < 3)) Engine.Print("unknown command: " + line.Trim());
+            else if (Find(name) == null) Engine.Print("no object named " + name);
             else if (verb == "tap") Tap(name);
-            else if (moved) Drag(name, number);
+            else Drag(name, number);
         }
         else if (verb != "") Engine.Print("unknown command: " + line.Trim());
         return !Engine.QuitRequested;

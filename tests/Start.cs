@@ -69,7 +69,7 @@ public static class Start
     }
 }
 
-public static class Screenshot
+public static class Look
 {
     /// <summary>The clip that the scene's music plays, or null when it is silent.</summary>
     public static string Music(this Game game)
