@@ -9,8 +9,9 @@ public static class PreviewScreenUtil
     public static Rect getObjectBounds(GameObject go)
     {
         Vector3 p = go.transform.position, s = go.transform.localScale;
-        Vector3 min = Camera.main.WorldToScreenPoint(new Vector3(p.x - s.x / 2, p.y - s.y / 2, p.z));
-        Vector3 max = Camera.main.WorldToScreenPoint(new Vector3(p.x + s.x / 2, p.y + s.y / 2, p.z));
+        Camera camera = Camera.main;
+        Vector3 min = camera.WorldToScreenPoint(new Vector3(p.x - s.x / 2, p.y - s.y / 2, p.z));
+        Vector3 max = camera.WorldToScreenPoint(new Vector3(p.x + s.x / 2, p.y + s.y / 2, p.z));
         return new Rect(min.x, min.y, max.x - min.x, max.y - min.y);
     }
 }

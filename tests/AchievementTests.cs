@@ -107,8 +107,7 @@ public class AchievementTests
         game.Tap("LeaderBoard");
         game.Tap("Home");
         game = Road.Run(game);
-        game.CarOnSheep(Road.Manager().CarType1Up);
-        game.Tap("TapArea");
+        game.GameOver();
         game.Wait(3);
         Assert.Equal(0, PlayerPrefs.GetInt("VerificaWatchSheep"));
         game.Tap("Home");

@@ -31,8 +31,7 @@ public class LeaderboardTests
         Game game = Road.Run();
         game.Hop();
         game.Hop();
-        game.CarOnSheep(Road.Manager().CarType1Up);
-        game.Tap("TapArea");
+        game.GameOver();
         PlayerPrefs.SetInt("HiScore", 7);
         game.Tap("Home");
         game.Options();
@@ -76,8 +75,7 @@ public class LeaderboardTests
         Game game = Road.Run();
         Assert.Equal(-6.9f, game.Find("Mark1").transform.position.x, 3);
         for (int i = 0; i < 3; i++) game.Hop();
-        game.CarOnSheep(Road.Manager().CarType1Up);
-        game.Tap("TapArea");
+        game.GameOver();
         game.Tap("Play");
         Assert.Equal(-6.9f + 3 * 1.7f, game.Find("Mark1").transform.position.x, 3);
         Assert.Equal("CenaDoIvan", game.Sprite("Mark1"));

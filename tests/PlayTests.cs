@@ -128,8 +128,7 @@ public class PlayTests
             if (run > 1) game.Tap("Play");
             Assert.Equal("Road Sheep", Application.loadedLevelName);
             Start.Printed();
-            game.CarOnSheep(Road.Manager().CarType1Up);
-            game.Tap("TapArea");
+            game.GameOver();
             Assert.Equal(run == 4, Start.Printed().Any(l => l.StartsWith("interstitial ad shows")));
         }
         Assert.Equal("Lines: 0", game.Text("Ponto"));
@@ -215,8 +214,7 @@ public class PlayTests
         {
             if (death > 1) game.Tap("Play");
             Assert.False(PlayerScript.AchiveGhost);
-            game.CarOnSheep(Road.Manager().CarType1Up);
-            game.Tap("TapArea");
+            game.GameOver();
         }
         Assert.True(PlayerScript.AchiveGhost);
 

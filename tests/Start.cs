@@ -123,4 +123,11 @@ public static class Road
         Object.Instantiate(prefab, game.Sheep(), Quaternion.identity);
         game.Frame();
     }
+
+    /// <summary>A car ends the run and a tap goes straight to game over.</summary>
+    public static void GameOver(this Game game)
+    {
+        game.CarOnSheep(Manager().CarType1Up);
+        game.Tap("TapArea");
+    }
 }
