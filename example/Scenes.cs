@@ -30,19 +30,15 @@ public static class Scenes
         hud.Sound = Button("Sound", 12, 8, 4.2f, camera);
         hud.Sound.GetComponent<SpriteRenderer>().sprite = hud.SSoundOn;
 
-        oClick click = null;
-        if (level != "welvobex")
-        {
-            click = new GameObject("oClick").AddComponent<oClick>();
-            click.TheGameHUDManager = hud;
-            hud.Back = Button("Home", 12, -8, 4.2f, camera);
-        }
+        oClick click = new GameObject("oClick").AddComponent<oClick>();
+        click.TheGameHUDManager = hud;
+        if (level != "welvobex") hud.Back = Button("Home", 12, -8, 4.2f, camera);
 
         switch (level)
         {
             case "welvobex": Intro(); break;
             case "Main Menu": MainMenu(hud, click); break;
-            case "Road Sheep": Play(eye, hud); break;
+            case "Road Sheep": Play(hud); break;
             case "gameover": GameOver(hud); break;
             case "Trofeus": Trophies(); break;
             case "LeaderBoard": Leaderboard(click); break;
@@ -66,9 +62,9 @@ public static class Scenes
         hud.QuitPopup = Popup();
 
         OptionBotton option = Button("Option", 12, -6.7f, -3.6f).AddComponent<OptionBotton>();
-        option.Trofeu = Hidden(Button("Achievements", 12, -6.7f, -3.6f, null));
-        option.Credits = Hidden(Button("Credits", 12, -6.7f, -3.6f, null));
-        option.LeaderBoard = Hidden(Button("LeaderBoard", 12, -6.7f, -3.6f, null));
+        option.Trofeu = Hidden(Button("Achievements", 12, -6.7f, -3.6f, z: -8.9f));
+        option.Credits = Hidden(Button("Credits", 12, -6.7f, -3.6f, z: -8.8f));
+        option.LeaderBoard = Hidden(Button("LeaderBoard", 12, -6.7f, -3.6f, z: -8.7f));
         option.LoginObj = Hidden(SignIn(-6.7f, -3.6f));
         click.LoginB = option.LoginObj.GetComponent<Login>();
 
@@ -78,7 +74,7 @@ public static class Scenes
         fade.AddComponent<AnimationEvents>().events = new[] { (0f, "DestroiMenuInicio"), (1f, "DestroiPrimeiroMenu") };
     }
 
-    static void Play(GameObject eye, HUDManager hud)
+    static void Play(HUDManager hud)
     {
         GameObject sheep = Thing("Player", -7.75f, 0, 0);
         Show(sheep, "Player");
@@ -89,7 +85,8 @@ public static class Scenes
 
         GameEngine engine = new GameObject("GameEngine").AddComponent<GameEngine>();
         engine.Player = sheep;
-        engine.MovCamera = eye;
+        engine.MovCamera = Thing("MovCamera", 0, 0, -20);
+        engine.MovCamera.AddComponent<Camera>();
 
         CarManagerScript cars = new GameObject("CarManager").AddComponent<CarManagerScript>();
         foreach (FieldInfo field in typeof(CarManagerScript).GetFields().Where(f => f.FieldType == typeof(Transform)))
@@ -222,9 +219,9 @@ public static class Scenes
         return thing;
     }
 
-    static GameObject Button(string name, int layer, float x, float y, Transform parent = null, float width = 1.2f, float height = 1.2f)
+    static GameObject Button(string name, int layer, float x, float y, Transform parent = null, float width = 1.2f, float height = 1.2f, float z = -5)
     {
-        GameObject button = Show(Thing(name, x, y, -5, parent), name);
+        GameObject button = Show(Thing(name, x, y, z, parent), name);
         button.layer = layer;
         button.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
         return button;

@@ -40,11 +40,15 @@ public class MenuTests
     [Fact]
     public void SoundTogglesAndTheChoiceHoldsAcrossLoadsAndStarts()
     {
-        Game game = Start.MainMenu();
+        Game game = Start.Program();
+        game.Frame();
         Assert.Equal("MenusBackgroundMusic", game.Music());
         game.Tap("Sound");
         Assert.Equal("SSoundOff", game.Sprite("Sound"));
         Assert.Null(game.Music());
+        Assert.Equal(0, PlayerPrefs.GetInt("SoundOn"));
+        game.Wait(3.1f);
+        Assert.Equal("SSoundOff", game.Sprite("Sound"));
         game.Tap("Sound");
         Assert.Equal("SSoundOn", game.Sprite("Sound"));
         Assert.Equal("MenusBackgroundMusic", game.Music());
@@ -89,7 +93,8 @@ public class MenuTests
     public void OptionSlidesTheButtonsIntoAColumnAndBack()
     {
         Game game = Start.MainMenu();
-        game.Options();
+        game.Tap("Option");
+        game.Wait(0.1f);
         Assert.Equal(new[] { -2.1f, -0.6f, 1.1f, 2.7f }, new[] { "Achievements", "Credits", "LeaderBoard", "Login" }.Select(game.Y));
         Assert.True(game.Tappable("Achievements") && game.Tappable("Credits") && game.Tappable("LeaderBoard"));
         Assert.False(game.Tappable("Login"));

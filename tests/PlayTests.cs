@@ -45,10 +45,10 @@ public class PlayTests
         game.Tap("TapArea");
         game.Tap("TapArea");
         game.Wait(0.1f);
-        Assert.Equal(0f, Camera.main.transform.position.x);
+        Assert.Equal(0f, game.Find("MovCamera").transform.position.x);
         game.Wait(0.4f);
         Assert.Equal(-7.75f + 4 * 1.7f, game.Sheep().x, 3);
-        Assert.Equal(game.Sheep().x, Camera.main.transform.position.x);
+        Assert.Equal(game.Sheep().x, game.Find("MovCamera").transform.position.x);
         Assert.All(Scores, t => Assert.Equal("4", game.Text(t)));
         Assert.Equal(1.008f, GameEngine.Speed, 4);
 
@@ -139,10 +139,15 @@ public class PlayTests
     [Fact]
     public void PauseStopsTheRoadOpensThePopupAndShowsAnAdUntilTheTapResumes()
     {
-        Game game = Road.Run(clear: false);
-        game.Tap("TapArea");
+        Game game = Road.Run();
+        for (int i = 0; i < 14; i++)
+        {
+            foreach (GameObject ahead in Road.Cars()) Object.Destroy(ahead);
+            game.Hop();
+        }
         Start.Printed();
         game.Tap("Pause");
+        Assert.All(new[] { "popup(Clone)", "certo" }, b => Assert.InRange(game.Find(b).transform.position.x - Camera.main.transform.position.x, -8.9f, 8.9f));
         Assert.True(HUDManager.InPause);
         Assert.Null(game.Find("Pause"));
         Assert.Null(game.Music());
