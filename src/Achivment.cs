@@ -391,7 +391,7 @@ public class Achivment : MonoBehaviour {
 	else if(VerificaRed >= 50 && VerificaMorteRed < 2)
 	{
 		VerificaMorteRed = 2;
-		DoTheAchievement("VerificaMorteRed", VerificaMorteRed,"Red Rampage",Gold,"Red_Rampage");
+		DoTheAchievement("VerificaMorteRed", VerificaMorteRed,"Red Rampage",Prata,"Red_Rampage");
 	}
 	else if(VerificaRed >= 100 && VerificaMorteRed < 3)
 	{

@@ -57,6 +57,12 @@ public class LeaderBoardScript : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        SA_Singleton<GooglePlayManager>.instance.removeEventListener("score_submited", OnScoreSubmited);
+        SA_Singleton<GooglePlayManager>.instance.removeEventListener("score_request_received", OnScoreListLoaded);
+    }
+
     void Update()
     {
         // Runs only in the "LeaderBoard" scene. In any other scene the component disables itself
@@ -78,8 +84,8 @@ public class LeaderBoardScript : MonoBehaviour
                         // Example: rank 12 gives 7, and rank 3 gives 1 because the lower bound is
                         // 1.
                         newTextIndex = Mathf.Clamp(pscore.rank - 5, 1, pscore.rank);
-                        // Walks forward to the first rank that has a loaded entry.
-                        while (loadedLeaderBoard.GetScore(newTextIndex, displayTime, displayCollection) == null)
+                        // Walks forward to the first rank that has a loaded entry, up to the player's own.
+                        while (newTextIndex < pscore.rank && loadedLeaderBoard.GetScore(newTextIndex, displayTime, displayCollection) == null)
                         {
                             newTextIndex++;
                         }

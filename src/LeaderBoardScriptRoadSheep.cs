@@ -33,6 +33,12 @@ public class LeaderBoardScriptRoadSheep : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        SA_Singleton<GooglePlayManager>.instance.removeEventListener("score_submited", OnScoreSubmited);
+        SA_Singleton<GooglePlayManager>.instance.removeEventListener("score_request_received", OnScoreListLoaded);
+    }
+
     void Update()
     {
         if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED && loadedLeaderBoard != null)
@@ -48,7 +54,7 @@ public class LeaderBoardScriptRoadSheep : MonoBehaviour
             {
                 // Example: rank 15 gives 5, and any rank up to 11 gives 1.
                 newTextIndex = Mathf.Clamp(pscore.rank - 10, 1, pscore.rank);
-                while (loadedLeaderBoard.GetScore(newTextIndex, GPBoardTimeSpan.ALL_TIME, GPCollectionType.FRIENDS) == null)
+                while (newTextIndex < pscore.rank && loadedLeaderBoard.GetScore(newTextIndex, GPBoardTimeSpan.ALL_TIME, GPCollectionType.FRIENDS) == null)
                 {
                     newTextIndex++;
                 }
@@ -68,8 +74,7 @@ public class LeaderBoardScriptRoadSheep : MonoBehaviour
 
                     GooglePlayerTemplate player = SA_Singleton<GooglePlayManager>.instance.GetPlayerById(score.playerId);
 
-                    // When the player is found but has no icon, the avatar keeps its current
-                    // texture.
+                    // A player without an icon, or not found, gets the default texture.
                     if (player != null)
                     {
 
@@ -77,6 +82,10 @@ public class LeaderBoardScriptRoadSheep : MonoBehaviour
                         {
 
                             line.avatar.GetComponent<Renderer>().material.mainTexture = (Texture)player.icon;
+                        }
+                        else
+                        {
+                            line.avatar.GetComponent<Renderer>().material.mainTexture = defaulttexture;
                         }
                     }
                     else

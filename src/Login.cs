@@ -18,6 +18,10 @@ public class Login : MonoBehaviour
             gameObject.GetComponent<CircleCollider2D>().enabled = false;
         }
     }
+    void OnDestroy()
+    {
+        SA_Singleton<GooglePlayConnection>.instance.removeEventListener("connection_result_received", OnConnectionResult);
+    }
     void Update()
     {
         if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED)

@@ -572,7 +572,7 @@ public class MoveAchivments : MonoBehaviour {
 			if(GooglePlayConnection.state==GPConnectionState.STATE_CONNECTED)
 				SA_Singleton<GooglePlayManager>.instance.UnlockAchievement("We_Love_You");
 		}
-		else if(VerificaWatchSheep==1)
+		if(VerificaWatchSheep==1)
 		{
 			LittelLeague.sprite = Laranja;
 			LittelLeagueTabua.sprite = Tabua;

@@ -22,6 +22,8 @@ namespace UnionAssets.FLE
 
         public void addEventListener(string eventName, EventHandlerFunction handler) { listeners.Add((eventName, handler)); }
         public void addEventListener(string eventName, DataEventHandlerFunction handler) { listeners.Add((eventName, handler)); }
+        public void removeEventListener(string eventName, EventHandlerFunction handler) { listeners.Remove((eventName, handler)); }
+        public void removeEventListener(string eventName, DataEventHandlerFunction handler) { listeners.Remove((eventName, handler)); }
 
         public void dispatch(string eventName, object data = null)
         {

@@ -44,10 +44,14 @@ public class GPScore
     public string playerId;
 }
 
-/// <summary>The scores last loaded for each time span and collection, ranked from 1.</summary>
+/// <summary>
+/// The scores last loaded for each time span and collection, ranked from 1, and the signed-in
+/// player's own score, whose rank may lie past the loaded entries.
+/// </summary>
 public class GPLeaderBoard
 {
     internal readonly Dictionary<(GPBoardTimeSpan, GPCollectionType), List<GPScore>> loaded = new Dictionary<(GPBoardTimeSpan, GPCollectionType), List<GPScore>>();
+    internal readonly Dictionary<(GPBoardTimeSpan, GPCollectionType), GPScore> own = new Dictionary<(GPBoardTimeSpan, GPCollectionType), GPScore>();
 
     List<GPScore> Scores(GPBoardTimeSpan span, GPCollectionType collection)
     {
@@ -61,8 +65,7 @@ public class GPLeaderBoard
 
     public GPScore GetCurrentPlayerScore(GPBoardTimeSpan span, GPCollectionType collection)
     {
-        GooglePlayerTemplate player = SA_Singleton<GooglePlayManager>.instance.player;
-        return player == null ? null : Scores(span, collection).FirstOrDefault(s => s.playerId == player.playerId);
+        return own.TryGetValue((span, collection), out GPScore score) ? score : null;
     }
 }
 
@@ -95,16 +98,18 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 
     /// <summary>
     /// Ranks each player's best score on the board (today's only for TODAY), best first from rank 1,
-    /// at most maxResults, then dispatches "score_request_received". All players known here are friends.
+    /// keeps at most maxResults and the signed-in player's own, then dispatches "score_request_received".
+    /// All players known here are friends.
     /// </summary>
     public void LoadTopScores(string leaderboardId, GPBoardTimeSpan span, GPCollectionType collection, int maxResults)
     {
         List<GPScore> ranked = submitted.Where(s => s.board == leaderboardId && (span == GPBoardTimeSpan.ALL_TIME || s.day == DateTime.Today))
             .GroupBy(s => s.playerId).Select(g => new GPScore { playerId = g.Key, score = g.Max(s => s.score) })
-            .OrderByDescending(s => s.score).Take(maxResults).ToList();
+            .OrderByDescending(s => s.score).ToList();
         for (int i = 0; i < ranked.Count; i++) ranked[i].rank = i + 1;
         if (!boards.ContainsKey(leaderboardId)) boards[leaderboardId] = new GPLeaderBoard();
-        boards[leaderboardId].loaded[(span, collection)] = ranked;
+        boards[leaderboardId].loaded[(span, collection)] = ranked.Take(maxResults).ToList();
+        boards[leaderboardId].own[(span, collection)] = ranked.FirstOrDefault(s => s.playerId == player?.playerId);
         dispatch("score_request_received");
     }
 

@@ -70,6 +70,26 @@ public class LeaderboardTests
     }
 
     [Fact]
+    public void APlayerRankedPastTheLoadedEntriesStillSeesTheBoardAndTheMarks()
+    {
+        Game game = Start.MainMenu();
+        GooglePlayManager service = SA_Singleton<GooglePlayManager>.instance;
+        GooglePlayerTemplate me = service.player;
+        for (int i = 1; i <= 30; i++)
+        {
+            service.player = new GooglePlayerTemplate { playerId = "friend" + i };
+            service.SubmitScoreById("YOUR_LEADERBOARD_ID", i);
+        }
+        service.player = me;
+        game.Options();
+        game.Tap("LeaderBoard");
+        Assert.Equal(new[] { "1", "30", "--" }, new[] { "Rank1", "Score1", "Name1" }.Select(game.Text));
+        game.Tap("Home");
+        Road.Run(game);
+        Assert.Equal(-6.9f + 30 * 1.7f, game.Find("Mark1").transform.position.x, 3);
+    }
+
+    [Fact]
     public void EachFriendsScorePutsItsMarkOnTheRoad()
     {
         Game game = Road.Run();
