@@ -257,7 +257,7 @@ public class Achivment : MonoBehaviour {
 				       && PlayerPrefs.GetInt ("VerificaPassaCredits") == 1
 				       && PlayerPrefs.GetInt ("VerificaPassaTrofeus") == 1
 				       && PlayerPrefs.GetInt ("VerificaPassaLeaderBoard") == 1
-				       && PlayerPrefs.GetInt ("VerificaWatchSheep") < 0.9f)
+				       && PlayerPrefs.GetInt ("VerificaWatchSheep") < 1)
 				{
 					DoTheAchievement("VerificaWatchSheep", 1,"Watch Sheep",Prata,"Watch_Sheep");
 				}

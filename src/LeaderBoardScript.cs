@@ -116,7 +116,7 @@ public class LeaderBoardScript : MonoBehaviour
                                 line.playerName.text = player.name;
                                 if (player.hasIconImage)
                                 {
-                                    line.avatar.GetComponent<Renderer>().material.mainTexture = (Texture)player.icon;
+                                    line.avatar.GetComponent<Renderer>().material.mainTexture = player.icon;
                                 }
                                 else
                                 {

@@ -81,7 +81,7 @@ public class LeaderBoardScriptRoadSheep : MonoBehaviour
                         if (player.hasIconImage)
                         {
 
-                            line.avatar.GetComponent<Renderer>().material.mainTexture = (Texture)player.icon;
+                            line.avatar.GetComponent<Renderer>().material.mainTexture = player.icon;
                         }
                         else
                         {

@@ -56,7 +56,7 @@ public class oClick : MonoBehaviour
 		
 		if (Input.touchCount > 0) {
 			if (Input.GetTouch (0).phase == TouchPhase.Began) {	
-				Vector3 mousePosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y - 0, -20));
+				Vector3 mousePosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y, -20));
 				//Touch === A cada press verifico se existe algo com o colider daquele tipo
 				bool PressDone = false;
 				//Popup filtro
