@@ -21,7 +21,7 @@ public class PlayerScript : MonoBehaviour {
 	private int Passos;
 	private int MortePub;
 	private Vector3 destinationPosition;
-	private bool Switch;
+	private bool Hopping;
 
 	private bool DirectionDown = true;
 
@@ -47,10 +47,10 @@ public class PlayerScript : MonoBehaviour {
 		{
 			// Anda is cleared only when a hop starts, so a tap during a hop waits and fires on
 			// landing.
-			if(Anda && !Switch)
+			if(Anda && !Hopping)
 			{
 				anim.SetInteger("Animation", 2);
-				Switch = true;
+				Hopping = true;
 				Anda = false;
 				destinationPosition = new Vector3(PlayerTransform.position.x + 1.7f, PlayerTransform.position.y, PlayerTransform.position.z);
 				// The count starts at 6 and drops once per landing, so car creation is requested
@@ -76,7 +76,7 @@ public class PlayerScript : MonoBehaviour {
 			{
 				PlayerTransform.position = Vector3.MoveTowards(PlayerTransform.position, new Vector3(destinationPosition.x, PlayerTransform.position.y, 0), GameEngine.Speed*8*Time.deltaTime);
 			}
-			else if(Switch)
+			else if(Hopping)
 			{
 				// Speed gains 0.002 per hop. It can end up to 0.002 above 2 until the next landing
 				// clamps it.
@@ -93,7 +93,7 @@ public class PlayerScript : MonoBehaviour {
 				// DirectionDown starts true, so the first drift is upward (animation 1).
 				DirectionDown = !DirectionDown;
 				CountDownToCameraMovement --;
-				Switch = false;
+				Hopping = false;
 				PlayerTransform.position = new Vector3(destinationPosition.x, PlayerTransform.position.y, PlayerTransform.position.z);
 				if(DirectionDown)
 				{

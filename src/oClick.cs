@@ -10,7 +10,7 @@ public class oClick : MonoBehaviour
 	//Verifica o Drag da Tela, mostra onde comecou e onde acabou o movimento
 	float DistanciaYInicio;
 	float DistanciaYFim;
-	float aux;
+	float DragDistance;
 
 	public static bool AchiveStar;
 	public static bool AchiveNorman;
@@ -60,19 +60,19 @@ public class oClick : MonoBehaviour
 				//Touch === A cada press verifico se existe algo com o colider daquele tipo
 				bool PressDone = false;
 				//Popup filtro
-				RaycastHit2D Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 16);
-				if (Teste.collider != null) {
+				RaycastHit2D Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 16);
+				if (Hit.collider != null) {
 					// After the scene's quit or pause call the popup is destroyed. Any hit on this
 					// layer counts as handled.
-					if (Teste.collider.gameObject.name == "popup(Clone)") {
+					if (Hit.collider.gameObject.name == "popup(Clone)") {
 						if (Application.loadedLevelName == "Main Menu") {
 							TheGameHUDManager.SetQuit ();
 						}
 						if (Application.loadedLevelName == "Road Sheep") {
 							TheGameHUDManager.SetPause ();
 						}
-						Destroy (Teste.collider.gameObject);
-					} else if (Teste.collider.gameObject.name == "certo") {
+						Destroy (Hit.collider.gameObject);
+					} else if (Hit.collider.gameObject.name == "certo") {
 						if (Application.loadedLevelName == "Main Menu" || Application.loadedLevelName == "gameover" || Application.loadedLevelName == "Road Sheep") {
 							Application.Quit ();
 						}
@@ -81,9 +81,9 @@ public class oClick : MonoBehaviour
 				}
 		
 				//Se der press no botao Som (fica tocando Press) verifico se nao esta no player dead	
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 12);
-				if (Teste.collider != null) {
-					if (Teste.collider.gameObject.name == "Sound") {
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 12);
+				if (Hit.collider != null) {
+					if (Hit.collider.gameObject.name == "Sound") {
 						// Sound works everywhere except in Road Sheep while the player is dead.
 						if (!PlayerScript.Dead || Application.loadedLevelName != "Road Sheep") {
 							TheGameHUDManager.SetSom ();
@@ -91,19 +91,19 @@ public class oClick : MonoBehaviour
 						}
 					}
 			
-					if (Teste.collider.gameObject.name == "Pause" && !PlayerScript.Dead) {
+					if (Hit.collider.gameObject.name == "Pause" && !PlayerScript.Dead) {
 						TheGameHUDManager.SetPause ();
 						PressDone = true;
-					} else if (Teste.collider.gameObject.name == "Credits") {
+					} else if (Hit.collider.gameObject.name == "Credits") {
 						Application.LoadLevel ("Credits");
 						PressDone = true;	
-					} else if (Teste.collider.gameObject.name == "LeaderBoard") {
+					} else if (Hit.collider.gameObject.name == "LeaderBoard") {
 						Application.LoadLevel ("LeaderBoard");
 						PressDone = true;	
-					} else if (Teste.collider.gameObject.name == "Achievements") {
+					} else if (Hit.collider.gameObject.name == "Achievements") {
 						Application.LoadLevel ("Trofeus");
 						PressDone = true;	
-					} else if (Teste.collider.gameObject.name == "Home") {
+					} else if (Hit.collider.gameObject.name == "Home") {
 						if (Application.loadedLevelName != "Main Menu") {
 							Application.LoadLevel ("Main Menu");
 							PressDone = true;	
@@ -112,50 +112,50 @@ public class oClick : MonoBehaviour
 							// touch.
 							TheGameHUDManager.SetQuit ();
 						}
-					} else if (Teste.collider.gameObject.name == "Option") {
-						Teste.collider.gameObject.GetComponent<OptionBotton> ().CarregaBotao ();
+					} else if (Hit.collider.gameObject.name == "Option") {
+						Hit.collider.gameObject.GetComponent<OptionBotton> ().CarregaBotao ();
 						PressDone = true;	
 					}
 				}
 		
 				//If you touch the tutorial, it does everything (create a object, destroy the tutorial...)
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 18);
-				if (Teste.collider != null && !PressDone) {
-					Teste.collider.gameObject.GetComponent<TutorialScript> ().TuturialPress ();
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 18);
+				if (Hit.collider != null && !PressDone) {
+					Hit.collider.gameObject.GetComponent<TutorialScript> ().TuturialPress ();
 					PressDone = true;
 				}
 			
 			
 				//Start and dont paused the main menu
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 13);
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 13);
 				// Walking starts only for an unused touch, outside pause, once the tutorial is
 				// finished or was skipped.
-				if (Teste.collider != null && !PressDone && !HUDManager.InPause && TutorialScript.PodeAndar) {
+				if (Hit.collider != null && !PressDone && !HUDManager.InPause && TutorialScript.PodeAndar) {
 					PlayerScript.Anda = true;
 				}
 			
 				//Here its the Achivements List
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 14);
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 14);
 				// This ignores PressDone. Ending the touch clears it.
-				if (Teste.collider != null) {
+				if (Hit.collider != null) {
 					MoveAchivments.Press = true;
 				}
 			
 				//Its the web page of my multipromotion project!
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 15);
-				if (Teste.collider != null) {
-					if (Teste.collider.gameObject.name == "Site") {
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 15);
+				if (Hit.collider != null) {
+					if (Hit.collider.gameObject.name == "Site") {
 						Application.OpenURL ("http://www.examplestudio.example/");
-					} else if (Teste.collider.gameObject.name == "Gplus") {
+					} else if (Hit.collider.gameObject.name == "Gplus") {
 						Application.OpenURL ("http://plus.google.com/100000000000000000000/");
-					} else if (Teste.collider.gameObject.name == "Facebook") {
+					} else if (Hit.collider.gameObject.name == "Facebook") {
 						Application.OpenURL ("http://www.facebook.com/examplestudio/");
-					} else if (Teste.collider.gameObject.name == "Estrela") {
+					} else if (Hit.collider.gameObject.name == "Estrela") {
 						AchiveStar = true;
 						// Every tap adds one more waiting achievement, even on repeat taps.
 						Achivment.WaitingAchieves++;
 						Application.OpenURL ("market://details?id=cantina.examplestudio.estradaovelha&hl=en-EN");
-					} else if (Teste.collider.gameObject.name == "Norman") {
+					} else if (Hit.collider.gameObject.name == "Norman") {
 						AchiveNorman = true;
 						Achivment.WaitingAchieves++;
 						Application.OpenURL ("market://details?id=com.examplestudio.eggame&hl=en-EN");
@@ -163,8 +163,8 @@ public class oClick : MonoBehaviour
 				}
 			
 				//Login Button in Leaderboard
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 17);
-				if (Teste.collider != null) {
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 17);
+				if (Hit.collider != null) {
 					LoginB.LoginCarregado ();
 					// Marking the touch handled keeps the layer below from also loading Road Sheep
 					// on the same tap.
@@ -172,26 +172,26 @@ public class oClick : MonoBehaviour
 				}
 			
 				//Leader Board
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 19);
-				if (Teste.collider != null && !PressDone && !HUDManager.InPause) {
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 19);
+				if (Hit.collider != null && !PressDone && !HUDManager.InPause) {
 					Application.LoadLevel ("Road Sheep");
 				}
 			
 				//Leader Board, Filtros, Global e Friends
-				Teste = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 20);
-				if (Teste.collider != null) {
-					if (Teste.collider.gameObject.name == "World") {
+				Hit = Physics2D.Raycast (mousePosition, transform.forward, 100, 1 << 20);
+				if (Hit.collider != null) {
+					if (Hit.collider.gameObject.name == "World") {
 						TabelaDePontos.ShowGlobal ();
-					} else if (Teste.collider.gameObject.name == "Friends") {
+					} else if (Hit.collider.gameObject.name == "Friends") {
 						TabelaDePontos.ShowFriends ();
-					} else if (Teste.collider.gameObject.name == "Today") {
+					} else if (Hit.collider.gameObject.name == "Today") {
 						TabelaDePontos.ShowDay ();
-					} else if (Teste.collider.gameObject.name == "All Time") {
+					} else if (Hit.collider.gameObject.name == "All Time") {
 						TabelaDePontos.ShowAllTime ();
-					} else if (Teste.collider.gameObject.name == "SendHigthScore") {
+					} else if (Hit.collider.gameObject.name == "SendHigthScore") {
 						TabelaDePontos.SendHiScore ();
 						// Removing the button allows one send per scene load.
-						Destroy (Teste.collider.gameObject);
+						Destroy (Hit.collider.gameObject);
 					}
 				}
 			
@@ -209,12 +209,12 @@ public class oClick : MonoBehaviour
 				Vector3 PosicaoTouch = Camera.main.ScreenToWorldPoint (PosicaoAux);
 				// Start is moved up every frame, so this is the movement since the last frame, not
 				// since touch began.
-				aux = Mathf.Abs (PosicaoTouch.y - DistanciaYInicio);
+				DragDistance = Mathf.Abs (PosicaoTouch.y - DistanciaYInicio);
 				//Verificacao de device, para nao ser muito sencivel nos tablets faco essa verificacao
-				if (aux > 0.4f) {
+				if (DragDistance > 0.4f) {
 					DistanciaYFim = PosicaoTouch.y;
 					MoveAchivments.DragSide = (Mathf.Sign (DistanciaYFim - DistanciaYInicio)) * 0.6f;
-					MoveAchivments.DragSpeed = aux * 0.9f;
+					MoveAchivments.DragSpeed = DragDistance * 0.9f;
 				} else {
 					MoveAchivments.DragSide = 0;
 					MoveAchivments.DragSpeed = 0;
